@@ -1,0 +1,61 @@
+using System.IO;
+
+namespace FENLEVIA.UserClient
+{
+    public class Log 
+    {
+        private string logFile;
+        private static object lockObj = new object();
+        private StreamWriter writer;
+        private FileStream fileStream = null;
+        public Log(string fileName)
+        {
+            logFile = fileName;
+            CreateDirectory(logFile);
+        }
+
+        public void log(string info)
+        {
+            try
+            {
+                lock (lockObj)
+                {
+                    FileInfo o = new FileInfo(logFile);
+                    if (!o.Exists)
+                    {
+                        fileStream = o.Create();
+                        writer = new StreamWriter(fileStream);
+                    }
+                    else
+                    {
+                        fileStream = o.Open(FileMode.Append, FileAccess.Write);
+                        writer = new StreamWriter(fileStream);
+                    }
+                    writer.WriteLine(info);
+                    if (writer != null)
+                    {
+                        writer.Close();
+                        writer.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// 创建目录
+        /// </summary>
+        /// <param name="infoPath"></param>
+        public void CreateDirectory(string infoPath)
+        {
+            DirectoryInfo parent = Directory.GetParent(infoPath);
+            if (!parent.Exists)
+            {
+                parent.Create();
+            }
+        }
+
+    }
+}
