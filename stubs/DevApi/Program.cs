@@ -10,35 +10,20 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Web;
+using FENLEVIA.UserClient;
 
-class Account
+// 账号：UserModel（登录时回答的内容）加上用户名、密码和支付宝账号
+class Account : UserModel
 {
     public string Username { get; set; }
     public string Password { get; set; }
-    public string Uid { get; set; }
     public string Alipay { get; set; }
-    public string InCome { get; set; }
-    public decimal Balance { get; set; }
-    public decimal Withdraw { get; set; }
-    public int Vip { get; set; }
-    public float Discount { get; set; }
-    public int UsedMax { get; set; }
-}
-
-class WithDrawRecord
-{
-    public string UserAccount { get; set; }
-    public string WithDrawDate { get; set; }
-    public string Amount { get; set; }
-    public bool Status { get; set; }
-    public string ApprovalDate { get; set; }
 }
 
 static class Program
 {
     static List<Account> accounts;
-    static readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
-    static readonly Dictionary<string, List<WithDrawRecord>> records = new Dictionary<string, List<WithDrawRecord>>();
+    static readonly Dictionary<string, List<WithDrawRecordModel>> records = new Dictionary<string, List<WithDrawRecordModel>>();
 
     static void Main(string[] args)
     {
@@ -77,17 +62,14 @@ static class Program
         Account a = accounts.FirstOrDefault(x => x.Username == username && x.Password == password);
         if (a == null)
             return "-1";
-        string token = Guid.NewGuid().ToString("N");
-        tokens[a.Uid] = token;
-        return JsonSerializer.Serialize(new { a.Uid, a.InCome, a.Balance, a.Withdraw, a.Vip, a.Discount, Token = token, a.UsedMax });
+        a.Token = Guid.NewGuid().ToString("N");
+        return JsonSerializer.Serialize<UserModel>(a);
     }
 
+    // 令牌是最近一次登录发给这个 uid 的才算数
     static Account Authorized(string uid, string token)
     {
-        string issued;
-        if (uid == null || token == null || !tokens.TryGetValue(uid, out issued) || issued != token)
-            return null;
-        return accounts.First(x => x.Uid == uid);
+        return accounts.FirstOrDefault(x => x.Uid == uid && x.Token != null && x.Token == token);
     }
 
     static string Draw(string amout, string uid, string token)
@@ -98,8 +80,8 @@ static class Program
             || amount < 100 || amount > a.Withdraw)
             return "-1";
         if (!records.ContainsKey(uid))
-            records[uid] = new List<WithDrawRecord>();
-        records[uid].Add(new WithDrawRecord
+            records[uid] = new List<WithDrawRecordModel>();
+        records[uid].Add(new WithDrawRecordModel
         {
             UserAccount = a.Alipay,
             WithDrawDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
@@ -115,7 +97,7 @@ static class Program
     {
         if (Authorized(uid, token) == null)
             return "-1";
-        List<WithDrawRecord> list;
-        return JsonSerializer.Serialize(records.TryGetValue(uid, out list) ? list : new List<WithDrawRecord>());
+        List<WithDrawRecordModel> list;
+        return JsonSerializer.Serialize(records.TryGetValue(uid, out list) ? list : new List<WithDrawRecordModel>());
     }
 }
