@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,24 +40,30 @@ public class DrawTests
         Assert.True(form.Controls["btnDrawReload"].Enabled);
     }
 
-    // 点击按钮，关闭弹出的消息框，返回消息框的个数
-    static int Click(Draw form, string button)
+    // 运行 action，其间关闭每个 ready 的窗口，返回这些窗口的类型名
+    internal static List<string> CloseWindows(Action action, Func<Form, bool> ready)
     {
-        int boxes = 0;
+        List<string> closed = new List<string>();
         using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
         {
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(ready).ToList())
                 {
-                    boxes++;
-                    box.Close();
+                    closed.Add(form.GetType().Name);
+                    form.Close();
                 }
             };
             timer.Start();
-            ((Button)form.Controls[button]).PerformClick();
+            action();
         }
-        return boxes;
+        return closed;
+    }
+
+    // 点击按钮，关闭弹出的消息框，返回消息框的个数
+    static int Click(Draw form, string button)
+    {
+        return CloseWindows(((Button)form.Controls[button]).PerformClick, f => f.Modal).Count;
     }
 
     static string[] Row(Draw form, int index)

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using FENLEVIA.UserClient;
 using FENLEVIA.UserClient.Properties;
 using Xunit;
@@ -14,24 +13,8 @@ public class ProgramTests
     // 运行程序的入口，关闭它打开的窗口（提现窗口等列表加载完），返回这些窗口的类型名
     static List<string> RunMain(params string[] args)
     {
-        List<string> opened = new List<string>();
-        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.Modal || form.Controls["btnDrawReload"].Enabled)
-                    {
-                        opened.Add(form.GetType().Name);
-                        form.Close();
-                    }
-                }
-            };
-            timer.Start();
-            typeof(Draw).Assembly.EntryPoint.Invoke(null, new object[] { args });
-        }
-        return opened;
+        return DrawTests.CloseWindows(() => typeof(Draw).Assembly.EntryPoint.Invoke(null, new object[] { args }),
+            form => form.Modal || form.Controls["btnDrawReload"].Enabled);
     }
 
     [Fact]
