@@ -56,7 +56,9 @@ namespace FENLEVIA.UserClient
                         txtDrawAmount.Text = "";
                         btnDrawReload_Click(null, null);
                         break;
-                    default: break;
+                    default:
+                        MessageBox.Show("提交失败，请确认金额或稍后再试");
+                        break;
                 }
             }
             else
@@ -72,38 +74,42 @@ namespace FENLEVIA.UserClient
             btnDrawReload.ForeColor = Color.Red;
             try
             {
+                SynchronizationContext ui = SynchronizationContext.Current;
                 ParameterizedThreadStart pts = new ParameterizedThreadStart(dr =>
                 {
                     string param = string.Format("uid={0}&token={1}", mainForm.UserInfo.Uid, mainForm.UserInfo.Token);
                     string result = HttpHelper.Post(ServerList.GetDraw, param);
-                    if (!result.EndsWith("}]"))
+                    ui.Post(state =>
                     {
+                        if (!result.EndsWith("}]"))
+                        {
+                            btnDrawReload.Text = "刷 新";
+                            btnDrawReload.Enabled = true;
+                            btnDrawReload.ForeColor = Color.Black;
+                            return;
+                        }
+                        List<WithDrawRecordModel> list = 
+                            Newtonsoft.Json.JsonConvert .DeserializeObject<List<WithDrawRecordModel>>(result);
+
+                        string[] vars = new string[6];
+                        if (null != list)
+                        {
+                            lvDraw.Items.Clear();
+                            foreach (var d in list)
+                            {
+                                vars[0] = d.WithDrawDate;
+                                vars[1] = d.UserAccount;
+                                vars[2] = d.Amount;
+                                vars[3] = d.Status ? "已处理" : "未处理";
+                                vars[4] = d.ApprovalDate;
+                                ListViewItem item = new ListViewItem(vars);
+                                lvDraw.Items.Add(item);
+                            }
+                        }
                         btnDrawReload.Text = "刷 新";
                         btnDrawReload.Enabled = true;
                         btnDrawReload.ForeColor = Color.Black;
-                        return;
-                    }
-                    List<WithDrawRecordModel> list = 
-                        Newtonsoft.Json.JsonConvert .DeserializeObject<List<WithDrawRecordModel>>(result);
-
-                    string[] vars = new string[6];
-                    if (null != list)
-                    {
-                        lvDraw.Items.Clear();
-                        foreach (var d in list)
-                        {
-                            vars[0] = d.WithDrawDate;
-                            vars[1] = d.UserAccount;
-                            vars[2] = d.Amount;
-                            vars[3] = d.Status ? "已处理" : "未处理";
-                            vars[4] = d.ApprovalDate;
-                            ListViewItem item = new ListViewItem(vars);
-                            lvDraw.Items.Add(item);
-                        }
-                    }
-                    btnDrawReload.Text = "刷 新";
-                    btnDrawReload.Enabled = true;
-                    btnDrawReload.ForeColor = Color.Black;
+                    }, null);
                 });
                 Thread t = new Thread(pts);
                 t.IsBackground = true;

@@ -33,15 +33,18 @@ class HttpHelper
             request.Method = "POST";
             request.CookieContainer = ClientCookie;
 
-            Stream outstream = request.GetRequestStream();
-            outstream.Write(data, 0, data.Length);
-            outstream.Close();
+            using (Stream outstream = request.GetRequestStream())
+            {
+                outstream.Write(data, 0, data.Length);
+                outstream.Close();
+            }
 
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-            StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-            strResult = sr.ReadToEnd();
-            sr.Close();
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                strResult = sr.ReadToEnd();
+                sr.Close();
+            }
             if (strResult.StartsWith("\"") && strResult.EndsWith("\""))
                 strResult = strResult.Substring(1, strResult.Length - 2);
             return strResult;
@@ -69,10 +72,12 @@ class HttpHelper
         try
         {
             HttpWebRequest request = GetHttpWebRequest(url);
-            WebResponse result = request.GetResponse();
-            StreamReader reader = new StreamReader(result.GetResponseStream(), Encoding.GetEncoding("gb2312"));
-            string resultText = reader.ReadToEnd();
-            return resultText;
+            using (WebResponse result = request.GetResponse())
+            using (StreamReader reader = new StreamReader(result.GetResponseStream(), Encoding.GetEncoding("gb2312")))
+            {
+                string resultText = reader.ReadToEnd();
+                return resultText;
+            }
         }
         catch
         {

@@ -82,9 +82,13 @@ public class DrawTests
             Assert.Equal(new[] { "2026-12-01 10:00:00", "a@example.com", "100", "已处理", "2026-12-02 09:00:00" }, Row(form, 0));
             Assert.Equal(new[] { "2026-12-03 11:00:00", "a@example.com", "200", "未处理", "" }, Row(form, 1));
 
+            // 列表和按钮只在窗口的线程上改动
+            List<int> threads = new List<int>();
+            form.Controls["btnDrawReload"].TextChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             server.Answer("/DevApi/GetWithDraw", "-1");
             Click(form, "btnDrawReload");
             WaitReloaded(form);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.ManagedThreadId }, threads);
 
             Assert.Equal(2, server.Requests.Count);
             Assert.Equal(2, ((ListView)form.Controls["lvDraw"]).Items.Count);

@@ -54,4 +54,13 @@ public class ProgramTests
         }
         Assert.Equal("/DevApi/loginIn", server.Requests.Single().Path);
     }
+
+    [Fact]
+    public void SavedUserNameAndPasswordAreReadBack()
+    {
+        new AttributeControlMap { UserName = "test001", Password = "123456" }.Save();
+        AttributeControlMap saved = new AttributeControlMap();
+        Assert.Equal(("test001", "123456"), (saved.UserName, saved.Password));
+        saved.Reset();
+    }
 }
