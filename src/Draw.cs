@@ -49,15 +49,13 @@ namespace FENLEVIA.UserClient
                 switch (result)
                 {
                     case "-1":
+                    default:
                         MessageBox.Show("提交失败，请确认金额或稍后再试");
                         break;
                     case "1":
                         MessageBox.Show("提交成功，等待客服处理");
                         txtDrawAmount.Text = "";
                         btnDrawReload_Click(null, null);
-                        break;
-                    default:
-                        MessageBox.Show("提交失败，请确认金额或稍后再试");
                         break;
                 }
             }

@@ -36,14 +36,12 @@ class HttpHelper
             using (Stream outstream = request.GetRequestStream())
             {
                 outstream.Write(data, 0, data.Length);
-                outstream.Close();
             }
 
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
             {
                 strResult = sr.ReadToEnd();
-                sr.Close();
             }
             if (strResult.StartsWith("\"") && strResult.EndsWith("\""))
                 strResult = strResult.Substring(1, strResult.Length - 2);
