@@ -42,7 +42,7 @@ namespace FENLEVIA.UserClient
             if (!string.IsNullOrEmpty(amout) &&
                 System.Text.RegularExpressions.Regex.IsMatch(amout, @"^\d+$") &&
                 int.TryParse(amout, out i) &&
-                i >= 100 && (decimal)i <= mainForm.UserInfo.Withdraw)
+                i >= 100 && i <= mainForm.UserInfo.Withdraw)
             {
                 string param = string.Format("amout={0}&uid={1}&token={2}", amout, mainForm.UserInfo.Uid, mainForm.UserInfo.Token);
                 string result = HttpHelper.Post(ServerList.Draw, param);
@@ -87,7 +87,7 @@ namespace FENLEVIA.UserClient
                             return;
                         }
                         List<WithDrawRecordModel> list = 
-                            Newtonsoft.Json.JsonConvert .DeserializeObject<List<WithDrawRecordModel>>(result);
+                            Newtonsoft.Json.JsonConvert.DeserializeObject<List<WithDrawRecordModel>>(result);
 
                         string[] vars = new string[6];
                         if (null != list)
