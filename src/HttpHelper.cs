@@ -73,8 +73,7 @@ class HttpHelper
             using (WebResponse result = request.GetResponse())
             using (StreamReader reader = new StreamReader(result.GetResponseStream(), Encoding.GetEncoding("gb2312")))
             {
-                string resultText = reader.ReadToEnd();
-                return resultText;
+                return reader.ReadToEnd();
             }
         }
         catch
