@@ -20,15 +20,15 @@ namespace FENLEVIA.UserClient
             {
                 lock (lockObj)
                 {
-                    FileInfo o = new FileInfo(logFile);
-                    if (!o.Exists)
+                    FileInfo fileInfo = new FileInfo(logFile);
+                    if (!fileInfo.Exists)
                     {
-                        fileStream = o.Create();
+                        fileStream = fileInfo.Create();
                         writer = new StreamWriter(fileStream);
                     }
                     else
                     {
-                        fileStream = o.Open(FileMode.Append, FileAccess.Write);
+                        fileStream = fileInfo.Open(FileMode.Append, FileAccess.Write);
                         writer = new StreamWriter(fileStream);
                     }
                     writer.WriteLine(info);
